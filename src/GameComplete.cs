@@ -43,6 +43,7 @@ public class GameComplete : MonoBehaviour
         ADSNetwords.instance.ShowInterstitial();
         cam.enabled=false;
         imageSaved = false;
+        Invoke("WaitForSavingScreenShot", 5.0f);
         Debug.Log("save screenshot");
         GameObject.Find("Soundmanager").GetComponent<Soundmanager>().PlayCaptureSound();
         StartCoroutine(ScreenshotManager.Save ("MyScreenshot", "KidsDressup"));

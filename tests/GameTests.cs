@@ -105,6 +105,21 @@ public class GameTests : IDisposable
 		Assert.Equal("saved", Program.Named("SaveButton").GetComponent<UISprite>().spriteName);
 		Engine.Pass(1);
 		Assert.Equal("save", Program.Named("SaveButton").GetComponent<UISprite>().spriteName);
+		Engine.Pass(5);
+		Assert.False(Program.Named("ErrorLabel").activeSelf);
+	}
+
+	[Fact]
+	public void AFailedSaveShowsTheErrorAndTurnsTheCameraOnAfterFiveSeconds()
+	{
+		File.WriteAllText(data, "");
+		Application.persistentDataPath = Path.Combine(data, "below a plain file");
+		Press("Load_GameScene");
+		Press("SaveScreenshot");
+		Assert.False(Camera.enabled);
+		Engine.Pass(5);
+		Assert.True(Program.Named("ErrorLabel").activeSelf);
+		Assert.True(Camera.enabled);
 	}
 
 	[Fact]
