@@ -84,7 +84,7 @@ public static class Program
 		complete.cam = new GameObject("Main Camera").AddComponent<Camera>();
 		complete.saveButton = Named("SaveButton").AddComponent<UISprite>();
 		complete.saveButton.spriteName = "save";
-		complete.ShareSheet = Hidden("ShareSheet");
+		complete.ShareSheet = new GameObject("ShareSheet");
 		complete.screenshotSavingErrorLabel = Hidden("ErrorLabel");
 
 		GameObject sound = new GameObject("Soundmanager");

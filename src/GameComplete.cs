@@ -29,6 +29,12 @@ public class GameComplete : MonoBehaviour
         ScreenshotManager.ImageFinishedSaving += ImageSaved;
     }
 
+    void OnDestroy() {
+        instance--;
+        ScreenshotManager.ScreenshotFinishedSaving -= ScreenshotSaved;
+        ScreenshotManager.ImageFinishedSaving -= ImageSaved;
+    }
+
     void Update()
     {
     }

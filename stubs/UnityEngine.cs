@@ -126,7 +126,23 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
+		bool on = true;
+
+		// As in Unity, a component of a destroyed object can no longer be switched.
+		public bool enabled
+		{
+			get { return on; }
+			set
+			{
+				if (!Engine.objects.Contains(gameObject)) throw new MissingReferenceException("The " + GetType().Name + " of " + gameObject.name + " has been destroyed");
+				on = value;
+			}
+		}
+	}
+
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -198,6 +214,8 @@ namespace UnityEngine
 
 		public static void LoadLevel(int index)
 		{
+			foreach (MonoBehaviour behaviour in Engine.objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.started).ToArray())
+				Engine.Call(behaviour, "OnDestroy");
 			Engine.objects.Clear();
 			loadedLevel = index;
 			levels[index].build();

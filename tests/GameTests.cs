@@ -153,6 +153,10 @@ public class GameTests : IDisposable
 		Press("Restart");
 		Assert.Equal("Hair 1", Program.Shows("Hair"));
 		Assert.Contains("interstitial shown", log.ToString());
+		// The new level hides its share sheet again, and only its own handlers answer a save.
+		Assert.False(Program.Named("ShareSheet").activeSelf);
+		Press("SaveScreenshot");
+		Assert.Equal("saved", Program.Named("SaveButton").GetComponent<UISprite>().spriteName);
 	}
 
 	[Fact]
