@@ -89,8 +89,7 @@ public class GameComplete : MonoBehaviour
             imageSaved = true;
         
         CancelInvoke("WaitForSavingScreenShot");
-        Debug.Log ("screenshot finished saving" +
-            "");
+        Debug.Log ("screenshot finished saving");
 
         // change button sprite to display 'saved' image.
         saveButton.spriteName = "saved";

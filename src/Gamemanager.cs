@@ -567,8 +567,7 @@ public class Gamemanager : MonoBehaviour {
 		BackgroundScreen.SetActive(true);
 		
 		
-		int i = weatherval;
-		switch (i)
+		switch (weatherval)
 		{
 		case 1:
 				BackgroundScreen.GetComponent<SpriteRenderer>().sprite = WeatherBackgroundSprites768[0];
