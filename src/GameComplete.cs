@@ -15,12 +15,12 @@ public class GameComplete : MonoBehaviour
     public UISprite saveButton;
     public Camera cam;
     protected string lastResponse = string.Empty;
-    protected static int instance = 0;
+    protected static int instanceCount = 0;
 
 
     void Start() {
-        instance++;
-        if(instance < 2)
+        instanceCount++;
+        if(instanceCount < 2)
         {
             ShareSheet.SetActive (false);
            
@@ -30,7 +30,7 @@ public class GameComplete : MonoBehaviour
     }
 
     void OnDestroy() {
-        instance--;
+        instanceCount--;
         ScreenshotManager.ScreenshotFinishedSaving -= ScreenshotSaved;
         ScreenshotManager.ImageFinishedSaving -= ImageSaved;
     }
